@@ -1,0 +1,17 @@
+using UnityEngine;
+using Xunit;
+
+public class StartTests
+{
+	[Fact]
+	public void FirstSceneLoadsTheSaveAndMovesToTheTitleScreen()
+	{
+		Game.Start(data => { data.scorePts = 1234; data.sound = true; });
+		Assert.Equal("TitleScreen", Application.loadedLevelName);
+		Assert.Equal("Points: 1234", Game.TextOf("Txt_Pts"));
+		Assert.False(GameObject.Find("ObjectAllAlong").GetComponent<AudioSource>().mute);
+		Assert.NotNull(GameObject.Find("Canvas_Exit"));
+		Assert.Null(GameObject.Find("AppTrackerAndroid"));
+		Assert.Null(GameObject.Find("FirstScene"));
+	}
+}
