@@ -21,7 +21,7 @@ public class VarAllAlong : MonoBehaviour {
 
     public int scorePts = 0;
 
-    public bool[] levelOpened = new bool[16];
+    public bool[] levelOpened = new bool[16] { true, false, false, false, false, false, false, false, false, false, false, false, false, false, false, false };
 
     public intArray[] StarLevel = new intArray[16];
 
@@ -34,7 +34,7 @@ public class VarAllAlong : MonoBehaviour {
     [System.Serializable]
     public class intArray
     {
-        public byte[] Difficulty = new byte[3];
+        public byte[] Difficulty = new byte[4];
     }
 
     /// <summary>
