@@ -116,7 +116,10 @@ public class ClickMainMenu : MonoBehaviour {
 			case 5 : 
 				Application.LoadLevel("5x5");
 				break;
-			// Only difficulties 3 to 5 load a scene here; any other value just logs.
+			case 6 : 
+				Application.LoadLevel("6x6");
+				break;
+			// Only difficulties 3 to 6 load a scene here; any other value just logs.
 			default:
 				Debug.Log("wrong selection of current difficulty");
 				break;

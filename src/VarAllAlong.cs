@@ -86,7 +86,7 @@ public class VarAllAlong : MonoBehaviour {
     public bool IsResumeAvailable = false;
     public int ResumeLevel;
     public int ResumeDifficulty;
-    public sbyte[] ResumeCurrentNum = new sbyte[25];
+    public sbyte[] ResumeCurrentNum = new sbyte[36];
     public int ResumeMoves;
     public bool IsResumeCalled = false;
 

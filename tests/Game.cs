@@ -62,6 +62,49 @@ static class Game
 		return ads;
 	}
 
+	/// <summary>
+	/// The main camera, which each scene has.
+	/// </summary>
+	public static GameObject MainCamera()
+	{
+		GameObject camera = Obj("Main Camera");
+		camera.AddComponent<Camera>();
+		return camera;
+	}
+
+	/// <summary>
+	/// The MainMenu scene, started.
+	/// </summary>
+	public static ClickMainMenu MainMenu()
+	{
+		MainCamera();
+		Ads();
+		GameObject sound = Obj("Button_Sound");
+		sound.AddComponent<Button>();
+		Text("Label", sound);
+		ClickMainMenu menu = Add<ClickMainMenu>("Menu");
+		menu.Btn_Resume = Add<Button>("Btn_Resume");
+		menu.PopUpImage = Obj("PopUpImage");
+		menu.PopUpImage.SetActive(false);
+		menu.PlayerNameText = Text("PlayerNameText").gameObject;
+		menu.PicPuzzleMasterText = Text("PicPuzzleMasterText").gameObject;
+		menu.MsgText = Obj("MsgText");
+		Player.Frame();
+		return menu;
+	}
+
+	/// <summary>
+	/// What the save file holds, read into a VarAllAlong that no scene runs.
+	/// </summary>
+	public static VarAllAlong Saved()
+	{
+		GameObject holder = new GameObject("Saved");
+		holder.SetActive(false);
+		VarAllAlong saved = holder.AddComponent<VarAllAlong>();
+		saved.Load();
+		return saved;
+	}
+
 	public static string TextOf(string name)
 	{
 		return GameObject.Find(name).GetComponent<Text>().text;

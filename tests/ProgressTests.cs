@@ -169,10 +169,7 @@ public class ProgressTests
 		Assert.Equal("Level 3 Unlocked", Game.TextOf("Txt_Unlocked"));
 		Assert.Equal(0f, GameObject.Find("Image_Unlocked").transform.localPosition.magnitude);
 		Assert.False(GameObject.Find("Canvas_Exit").transform.GetChild(5).gameObject.activeSelf);
-		VarAllAlong saved = new GameObject().AddComponent<VarAllAlong>();
-		saved.gameObject.SetActive(false);
-		saved.Load();
-		Assert.True(saved.levelOpened[2]);
+		Assert.True(Game.Saved().levelOpened[2]);
 		Player.Run(2.4f);
 		Assert.Equal("TitleScreen", Application.loadedLevelName);
 		Player.Run(0.2f);
