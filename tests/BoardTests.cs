@@ -125,7 +125,7 @@ public class BoardPlayTests
 		{
 			Game.Add<Image>("Star" + i);
 		}
-		Game.MainCamera();
+		Game.MainCamera().AddComponent<DatabaseUploader>();
 		Game.Ads();
 		Game.Add<WinScreenLoader>("WinScreen");
 		Player.Frame();

@@ -77,7 +77,7 @@ static class Game
 	/// </summary>
 	public static ClickMainMenu MainMenu()
 	{
-		MainCamera();
+		MainCamera().AddComponent<DatabaseUploader>();
 		Ads();
 		GameObject sound = Obj("Button_Sound");
 		sound.AddComponent<Button>();

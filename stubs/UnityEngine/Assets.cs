@@ -89,6 +89,11 @@ namespace UnityEngine
 		public string text { get; }
 		public string error { get; }
 		public bool isDone => true;
+
+		public static string EscapeURL(string s)
+		{
+			return Uri.EscapeDataString(s);
+		}
 	}
 
 	public class WaitForSeconds
