@@ -7,8 +7,8 @@ public class LvlOptsLoadVar : MonoBehaviour
 	private void Start()
 	{
 		Screen.orientation = ScreenOrientation.Portrait;
-		// Only three difficulties get star images here, although four frames exist.
-		for(int i = 0;i < 3;i++)
+		// Each of the four boards (3x3 to 6x6) gets its row of star images.
+		for(int i = 0;i < 4;i++)
 		{
 			byte StarNo = GameObject.Find("ObjectAllAlong").GetComponent<VarAllAlong>().StarLevel[GameObject.Find("ObjectAllAlong").GetComponent<VarAllAlong>().CurrentLevel-1].Difficulty[i];
 			// Colours the first StarNo stars of difficulty i; stars that are not coloured keep the

@@ -93,7 +93,7 @@ public class ProgressTests
 		Game.Data.CurrentLevel = 2;
 		Game.Data.StarLevel[1].Difficulty = new byte[] { 3, 1, 0, 2 };
 		Game.Data.IsResumeCalled = true;
-		for (int board = 0; board < 3; board++)
+		for (int board = 0; board < 4; board++)
 		{
 			for (int star = 1; star <= 3; star++)
 			{
@@ -103,12 +103,12 @@ public class ProgressTests
 		DifficultyClick difficulty = Game.Obj("Options").AddComponent<DifficultyClick>();
 		difficulty.gameObject.AddComponent<LvlOptsLoadVar>();
 		Player.Frame();
-		Color[] colours = new Color[9];
-		for (int i = 0; i < 9; i++)
+		Color[] colours = new Color[12];
+		for (int i = 0; i < 12; i++)
 		{
 			colours[i] = GameObject.Find("imageStar" + (i / 3) + (i % 3 + 1)).GetComponent<Image>().color;
 		}
-		Assert.Equal(new[] { Yellow, Yellow, Yellow, Yellow, default, default, default, default, default }, colours);
+		Assert.Equal(new[] { Yellow, Yellow, Yellow, Yellow, default, default, default, default, default, Yellow, Yellow, default }, colours);
 
 		difficulty.click(7);
 		Player.Frame();
