@@ -2,6 +2,7 @@ using System;
 using System.Linq;
 using System.Net;
 using System.Net.Sockets;
+using AppTrackerUnitySDK;
 using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
@@ -31,7 +32,9 @@ public class RankingTests : IDisposable
 
 	static HSScreenContr HighScore()
 	{
-		Game.MainCamera().AddComponent<DatabaseUploader>();
+		GameObject camera = Game.MainCamera();
+		camera.AddComponent<DatabaseUploader>();
+		camera.AddComponent<LeadBolt>();
 		Game.Ads();
 		HSScreenContr screen = Game.Add<HSScreenContr>("HighScore");
 		screen.NameTextObject = Game.Text("NameText").gameObject;
@@ -103,8 +106,9 @@ public class RankingTests : IDisposable
 	{
 		Game.Start();
 		HSScreenContr screen = HighScore();
+		int shown = AppTrackerAndroid.shown;
 		screen.Change_Name();
-		Assert.Equal(-27f, screen.NamePanelToMove.transform.localPosition.x);
+		Assert.Equal((-27f, shown + 1), (screen.NamePanelToMove.transform.localPosition.x, AppTrackerAndroid.shown));
 		screen.NameInputFieldText.GetComponent<Text>().text = "Zed";
 		screen.Change_Ok_Click();
 		Assert.Equal(("Zed", "Zed", 2000f), (Game.Data.PlayerName, Game.TextOf("NameText"), screen.NamePanelToMove.transform.localPosition.x));
