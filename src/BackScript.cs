@@ -12,8 +12,8 @@ public class BackScript : MonoBehaviour {
 
 	public void Update()
 	{
-		// GetKey stays true while Escape is held, so this can fire on several frames.
-		if(Application.platform == RuntimePlatform.Android && Input.GetKey(KeyCode.Escape)) 
+		// GetKeyDown is true only in the frame Escape goes down, so a held key goes back once.
+		if(Application.platform == RuntimePlatform.Android && Input.GetKeyDown(KeyCode.Escape)) 
 		{ 
 			    BackButtonClick(); 
 		}

@@ -140,7 +140,7 @@ public class ClickMainMenu : MonoBehaviour {
 
 	public void Update()
 	{
-		if(Application.platform == RuntimePlatform.Android && Input.GetKey(KeyCode.Escape)) 
+		if(Application.platform == RuntimePlatform.Android && Input.GetKeyDown(KeyCode.Escape)) 
 		{ 
 			// Save before quitting, since Quit ends the app on the back key.
 			GameObject.Find("ObjectAllAlong").GetComponent<VarAllAlong>().Save();

@@ -12,8 +12,8 @@ public class GoToMainMenuAfterSaving : MonoBehaviour
 
     public void Update()
     {
-        // GetKey is true on every frame the key is held, so this can fire more than once.
-        if (Application.platform == RuntimePlatform.Android && Input.GetKey(KeyCode.Escape))
+        // GetKeyDown is true only in the frame the key goes down, so a held key saves and leaves once.
+        if (Application.platform == RuntimePlatform.Android && Input.GetKeyDown(KeyCode.Escape))
         {
             SaveResumeNGo();
         }

@@ -152,14 +152,19 @@ public class BoardPlayTests
 		MovementController board = BoardTests.Board(6);
 		board.noOfMoves = 9;
 		sbyte[] tiles = (sbyte[])board.currentNum.Clone();
-		Game.Press(KeyCode.Escape);
+		Input.Hold(KeyCode.Escape);
+		Player.Frame();
 		Assert.Equal("MainMenu", Application.loadedLevelName);
 		VarAllAlong saved = Game.Saved();
 		Assert.Equal((true, 2, 6, 9), (saved.IsResumeAvailable, saved.ResumeLevel, saved.ResumeDifficulty, saved.ResumeMoves));
 		Assert.Equal(tiles, saved.ResumeCurrentNum);
 
 		Game.Data.CurrentLevel = 0;
-		Game.MainMenu().ResumeButtonClick();
+		// The back key still held on the menu does not quit the game.
+		ClickMainMenu menu = Game.MainMenu();
+		Input.Release(KeyCode.Escape);
+		Assert.False(Application.quitRequested);
+		menu.ResumeButtonClick();
 		Player.Frame();
 		Assert.Equal(("6x6", 2), (Application.loadedLevelName, Game.Data.CurrentLevel));
 		board = BoardTests.Board(6);

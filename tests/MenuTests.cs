@@ -138,14 +138,20 @@ public class MenuTests
 	public void BackKeyAndBackButtonLoadTheirLevels()
 	{
 		Game.Start();
-		Game.Add<BackScript>("Back").BackLevelName = "MainMenu";
-		Game.Press(KeyCode.Escape);
-		Assert.Equal("MainMenu", Application.loadedLevelName);
-		LevelLoadBtn button = Game.Add<LevelLoadBtn>("BackButton");
-		button.BackLevelName = "Level";
-		button.BackButtonClick();
+		Game.Add<BackScript>("Back").BackLevelName = "Level";
+		Input.Hold(KeyCode.Escape);
 		Player.Frame();
 		Assert.Equal("Level", Application.loadedLevelName);
+		// The key still held on the next level takes its back handler no further.
+		Game.Add<BackScript>("Back").BackLevelName = "MainMenu";
+		Player.Frame();
+		Input.Release(KeyCode.Escape);
+		Assert.Equal("Level", Application.loadedLevelName);
+		LevelLoadBtn button = Game.Add<LevelLoadBtn>("BackButton");
+		button.BackLevelName = "MainMenu";
+		button.BackButtonClick();
+		Player.Frame();
+		Assert.Equal("MainMenu", Application.loadedLevelName);
 	}
 
 	[Fact]
