@@ -98,10 +98,10 @@ public class HSScreenContr : MonoBehaviour
             // The reply is a ';'-separated list alternating name and score, e.g.
             // "Ann;900;Bob;800;" splits into five parts with an empty last one.
             onlineHighscore = help.Split(';');
+            // Without a list there is nothing to store or show.
+            SavePicPuzzleMasterName ();
+            display_rankings();
         }
-
-		SavePicPuzzleMasterName ();
-        display_rankings();
     }
 
 	public void SavePicPuzzleMasterName()

@@ -1,7 +1,10 @@
 using System;
+using System.IO;
 using System.Linq;
 using System.Net;
 using System.Net.Sockets;
+using System.Text;
+using System.Threading;
 using AppTrackerUnitySDK;
 using UnityEngine;
 using UnityEngine.UI;
@@ -28,6 +31,31 @@ public class RankingTests : IDisposable
 			new ScoreServer.Server(port);
 		}
 		Environment.SetEnvironmentVariable("http_proxy", "http://127.0.0.1:" + port);
+	}
+
+	/// <summary>
+	/// Points the game's requests at a loopback server that answers the reachability check alone and
+	/// fails every other request.
+	/// </summary>
+	static void ReachableOnly()
+	{
+		TcpListener listener = new TcpListener(IPAddress.Loopback, 0);
+		listener.Start();
+		new Thread(() =>
+		{
+			while (true)
+			{
+				using TcpClient client = listener.AcceptTcpClient();
+				using NetworkStream stream = client.GetStream();
+				StreamReader reader = new StreamReader(stream);
+				string status = reader.ReadLine().Split(' ')[1] == "http://scores.example/" ? "200 OK" : "500 Error";
+				while (!string.IsNullOrEmpty(reader.ReadLine()))
+				{
+				}
+				stream.Write(Encoding.ASCII.GetBytes("HTTP/1.1 " + status + "\r\nContent-Length: 0\r\nConnection: close\r\n\r\n"));
+			}
+		}) { IsBackground = true }.Start();
+		Environment.SetEnvironmentVariable("http_proxy", "http://127.0.0.1:" + ((IPEndPoint)listener.LocalEndpoint).Port);
 	}
 
 	static HSScreenContr HighScore()
@@ -99,6 +127,16 @@ public class RankingTests : IDisposable
 		HighScore();
 		Assert.Equal(("No Internet", "No Internet"), (Game.TextOf("RankText"), Game.TextOf("WorldLoadingText")));
 		Assert.False(Game.Data.IsUploading);
+	}
+
+	[Fact]
+	public void AFailedScoreListLeavesTheListHiddenAndTheMasterAsSaved()
+	{
+		ReachableOnly();
+		Game.Start(data => { data.scorePts = 1500; data.PicPuzzle_Master = "Bob"; });
+		HSScreenContr screen = HighScore();
+		Assert.Equal(("Bob", 0), (Game.Data.PicPuzzle_Master, Rows(screen).Length));
+		Assert.False(screen.FirstRank.transform.parent.parent.GetComponent<Image>().enabled);
 	}
 
 	[Fact]
