@@ -101,7 +101,7 @@ public class VarAllAlong : MonoBehaviour {
     {
         mainAudio.Play();
         // For example, version "1.05" gives 105.
-        version_build = Mathf.RoundToInt(float.Parse(Application.version) * 100);
+        version_build = Mathf.RoundToInt(float.Parse(Application.version, System.Globalization.CultureInfo.InvariantCulture) * 100);
     }
 
 

@@ -1,3 +1,4 @@
+using System.Globalization;
 using UnityEngine;
 using Xunit;
 
@@ -13,5 +14,15 @@ public class StartTests
 		Assert.NotNull(GameObject.Find("Canvas_Exit"));
 		Assert.Null(GameObject.Find("AppTrackerAndroid"));
 		Assert.Null(GameObject.Find("FirstScene"));
+
+		// A locale with a decimal comma reads the version as the player's does.
+		CultureInfo culture = CultureInfo.CurrentCulture;
+		CultureInfo.CurrentCulture = new CultureInfo("de-DE");
+		Player.Reset();
+		Application.version = "1.05";
+		FirstScene.Build();
+		Player.Frame();
+		CultureInfo.CurrentCulture = culture;
+		Assert.Equal(105, Game.Data.version_build);
 	}
 }
