@@ -141,7 +141,7 @@ public class VarAllAlong : MonoBehaviour {
         {
             BinaryFormatter bf = new BinaryFormatter();
             bf.Binder = new SaveDataBinder();
-            FileStream fs = File.Open(Application.persistentDataPath + "/gameinfo100.dat", FileMode.Open);
+            using FileStream fs = File.Open(Application.persistentDataPath + "/gameinfo100.dat", FileMode.Open);
             ExternalDataContainer edc = (ExternalDataContainer)bf.Deserialize(fs);
             fs.Close();
 
