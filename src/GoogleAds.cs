@@ -35,7 +35,8 @@ public class GoogleAds : MonoBehaviour {
 
 	private void Interstitial_OnAdClosed(object sender, EventArgs e)
 	{
-
+		// The closed ad is done with; showInterstitialAd has already requested the next one.
+		((InterstitialAd)sender).Destroy();
 	}
 
 	public bool GoogleAdLoaded()

@@ -43,6 +43,11 @@ namespace GoogleMobileAds.Api
 				OnAdClosed?.Invoke(this, EventArgs.Empty);
 			}
 		}
+
+		public void Destroy()
+		{
+			loaded = false;
+		}
 	}
 
 	public class AdSize
