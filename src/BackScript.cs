@@ -1,4 +1,3 @@
-/******************************** BackScript.cs ********************************/
 using UnityEngine;
 
 public class BackScript : MonoBehaviour {
@@ -19,5 +18,3 @@ public class BackScript : MonoBehaviour {
 		}
 	}
 }
-
-		/********************** BackScript.cs ************************/

@@ -1,4 +1,3 @@
-/******************************** BlinkText.cs ********************************/
 using UnityEngine;
 using UnityEngine.UI;
 
@@ -32,4 +31,3 @@ public class BlinkText : MonoBehaviour {
 		}
 	 }
 }
-		/********************** BlinkText.cs ************************/

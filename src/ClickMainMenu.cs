@@ -1,4 +1,3 @@
-/********************************* ClickMainMenu.cs ***********************************/
 using UnityEngine;
 using UnityEngine.UI;
 
@@ -148,5 +147,3 @@ public class ClickMainMenu : MonoBehaviour {
 		}
 	}
 }
-
-		/********************** ClickMainMenu.cs ************************/
