@@ -77,12 +77,12 @@ public class HSScreenContr : MonoBehaviour
 
         if (hs_get.error == null)
         {
-            string help = hs_get.text;
+            string higherCount = hs_get.text;
 			// Counts of 1000 or more are shown as "1000+"; a count of 5 shows rank 6.
-			if (int.Parse (help) >= 1000) {
+			if (int.Parse (higherCount) >= 1000) {
 				RankTextObject.GetComponent<Text> ().text = "1000+";
 			} else {
-				RankTextObject.GetComponent<Text> ().text = (int.Parse (help) + 1).ToString ();
+				RankTextObject.GetComponent<Text> ().text = (int.Parse (higherCount) + 1).ToString ();
 			}
         }
     }
@@ -94,10 +94,9 @@ public class HSScreenContr : MonoBehaviour
 
         if (hs_get.error == null)
         {
-            string help = hs_get.text;
             // The reply is a ';'-separated list alternating name and score, e.g.
             // "Ann;900;Bob;800;" splits into five parts with an empty last one.
-            onlineHighscore = help.Split(';');
+            onlineHighscore = hs_get.text.Split(';');
             // Without a list there is nothing to store or show.
             SavePicPuzzleMasterName ();
             display_rankings();
@@ -145,20 +144,20 @@ public class HSScreenContr : MonoBehaviour
 
 
 
-			string Text = string.Empty;
+			string RankAndName = string.Empty;
 			// Pads rank numbers with spaces so ranks up to three digits line up.
 			if (j < 10) {
-				Text = "  " + j + ". ";
+				RankAndName = "  " + j + ". ";
 			} else if (j < 100) {
-				Text = " " + j + ". ";
+				RankAndName = " " + j + ". ";
 			} else if (j <= 1000) {
-				Text = j + ". ";
+				RankAndName = j + ". ";
 			} 
 
-			Text = Text + onlineHighscore [i] + " ";
+			RankAndName = RankAndName + onlineHighscore [i] + " ";
 			i++;
 
-			TextName.text = Text;
+			TextName.text = RankAndName;
 			TextPts.text = onlineHighscore [i];
 
 			j++;
