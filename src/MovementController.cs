@@ -27,15 +27,14 @@ public class MovementController : MonoBehaviour
 	public bool isGameWon = false;
 	public int noOfTilesInARow = 3;
 	[HideInInspector]
-	private float x,x2,y2,y;
+	private float touchStartX,touchEndX,touchEndY,touchStartY;
 
 	void Awake()
 	{
 		// CurrentDifficulty is the tile count per row; a value of 3 gives a 9-tile board.
 		noOfTilesInARow = GameObject.Find("ObjectAllAlong").GetComponent<VarAllAlong>().CurrentDifficulty;
-		string picpart_WithoutExtenstion = GameObject.Find("ObjectAllAlong").GetComponent<VarAllAlong>().CurrentLevel.ToString();
 		// The level number is also the texture's name under Resources.
-		picture = Resources.Load<Texture2D>(picpart_WithoutExtenstion);
+		picture = Resources.Load<Texture2D>(GameObject.Find("ObjectAllAlong").GetComponent<VarAllAlong>().CurrentLevel.ToString());
 
 		if(GameObject.Find("ObjectAllAlong").GetComponent<VarAllAlong>().sound){
 			Camera.main.GetComponent<AudioSource>().mute = false;
@@ -114,36 +113,36 @@ public class MovementController : MonoBehaviour
 		//Mobile Devices
 		
 		if (!isGameWon) {
-			// Only the first touch counts. x and y keep the start point from Began until Ended,
-			// which may be a later frame.
+			// Only the first touch counts. touchStartX and touchStartY keep the start point from
+			// Began until Ended, which may be a later frame.
 			if(Input.touchCount > 0){
 				if(Input.GetTouch(0).phase == TouchPhase.Began)
 				{
-					x = Input.GetTouch(0).position.x;
-					y = Input.GetTouch(0).position.y;
+					touchStartX = Input.GetTouch(0).position.x;
+					touchStartY = Input.GetTouch(0).position.y;
 				}
 				
 				if(Input.GetTouch(0).phase == TouchPhase.Ended)
 				{
-					x2 = Input.GetTouch(0).position.x;
-					y2 = Input.GetTouch(0).position.y;
-					float differenceX = Mathf.Abs(x2-x);
-					float differenceY = Mathf.Abs(y2-y);
+					touchEndX = Input.GetTouch(0).position.x;
+					touchEndY = Input.GetTouch(0).position.y;
+					float differenceX = Mathf.Abs(touchEndX-touchStartX);
+					float differenceY = Mathf.Abs(touchEndY-touchStartY);
 					// The larger axis decides the direction, and drags of 10 pixels or less are
 					// ignored.
 					if(differenceX > differenceY){
-						if(x2 > x+10){//right swipe
+						if(touchEndX > touchStartX+10){//right swipe
 							GameObject temp = moveableObject('R');
 							movePicPart (temp,objIndex(temp), 'R');
-						}else if(x2 < x-10){//left swipe
+						}else if(touchEndX < touchStartX-10){//left swipe
 							GameObject temp = moveableObject('L');
 							movePicPart (temp,objIndex(temp), 'L');
 						}
 					}else{
-						if(y2 > y+10){//up swipe
+						if(touchEndY > touchStartY+10){//up swipe
 							GameObject temp = moveableObject('U');
 							movePicPart (temp,objIndex(temp), 'U');
-						}else if(y2 < y-10){//down swipe
+						}else if(touchEndY < touchStartY-10){//down swipe
 							GameObject temp = moveableObject('D');
 							movePicPart (temp,objIndex(temp), 'D');
 						}
@@ -185,12 +184,12 @@ public class MovementController : MonoBehaviour
 				break;
 			case 'U':
 				obj.transform.localPosition = new Vector2(obj.transform.localPosition.x, obj.transform.localPosition.y + (maxMax.transform.localPosition.y - minMin.transform.localPosition.y)/noOfTilesInARow);
-				currentNum[objIndex]-= (sbyte)(1*noOfTilesInARow); noOfMoves += 1;
+				currentNum[objIndex]-= (sbyte)noOfTilesInARow; noOfMoves += 1;
 				Camera.main.GetComponent<AudioSource>().Play();
 				break;
 			case 'D':
 				obj.transform.localPosition = new Vector2(obj.transform.localPosition.x, obj.transform.localPosition.y - (maxMax.transform.localPosition.y - minMin.transform.localPosition.y)/noOfTilesInARow);
-				currentNum[objIndex]+= (sbyte)(1*noOfTilesInARow); noOfMoves += 1;
+				currentNum[objIndex]+= (sbyte)noOfTilesInARow; noOfMoves += 1;
 				Camera.main.GetComponent<AudioSource>().Play();
 				break;
 			}
@@ -309,17 +308,17 @@ public class MovementController : MonoBehaviour
 	/// </summary>
 	IEnumerator blinkTiles ()
 	{
-		byte colorVar1 = 255, colorVar2 = 255, colorVar3 = 255, colorVar4 = 255;
+		byte red = 255, green = 255, blue = 255, alpha = 255;
 		while (true) {
 			for (byte i = 0; i < noOfTilesInARow * noOfTilesInARow; i++) {
-				picPart [i].GetComponent<Image> ().color = new Color32 (colorVar1, colorVar2, colorVar3, colorVar4);
+				picPart [i].GetComponent<Image> ().color = new Color32 (red, green, blue, alpha);
 			}
-			colorVar1 = (colorVar1 > 95) ? (byte)(colorVar1 - 5) : colorVar1;
-			colorVar2 = (colorVar2 > 210) ? (byte)(colorVar2 - 5) : colorVar2;
+			red = (red > 95) ? (byte)(red - 5) : red;
+			green = (green > 210) ? (byte)(green - 5) : green;
 			yield return new WaitForSeconds (0.00001f);
-			if (colorVar1 <= 95) {
-				colorVar1 = 255;
-				colorVar2 = 255;
+			if (red <= 95) {
+				red = 255;
+				green = 255;
 			}
 		}
 	}
@@ -373,35 +372,31 @@ public class MovementController : MonoBehaviour
 
 		// noOfTilesInARow*1000 random tries; moves off the edge are skipped.
 		for (int i = 0; i < noOfTilesInARow*1000; i++) {
-			float just = UnityEngine.Random.value;
-			if(just > 0.75f){
+			float randomValue = UnityEngine.Random.value;
+			if(randomValue > 0.75f){
 				thisIndex = currentNumIndexAt(EmptyIndex, 'L');
 				if(thisIndex != -1){
 					currentNum[thisIndex] -= 1;
 					EmptyIndex += 1;
 				}
-				thisIndex = -1;
-			}else if(just > 0.5f){
+			}else if(randomValue > 0.5f){
 				thisIndex = currentNumIndexAt(EmptyIndex, 'R');
 				if(thisIndex != -1){
 					currentNum[thisIndex] += 1;
 					EmptyIndex -= 1;
 				}
-				thisIndex = -1;
-			}else if(just > 0.25f){
+			}else if(randomValue > 0.25f){
 				thisIndex = currentNumIndexAt(EmptyIndex, 'U');
 				if(thisIndex != -1){
 					currentNum[thisIndex] -= (sbyte)(noOfTilesInARow);
 					EmptyIndex += (sbyte)(noOfTilesInARow);
 				}
-				thisIndex = -1;
 			}else{
 				thisIndex = currentNumIndexAt(EmptyIndex, 'D');
 				if(thisIndex != -1){
 					currentNum[thisIndex] += (sbyte)(noOfTilesInARow);
 					EmptyIndex -= (sbyte)(noOfTilesInARow);
 				}
-				thisIndex = -1;
 			}
 		}
 	}//End of RandomCurrentNum function
