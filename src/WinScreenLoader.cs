@@ -8,35 +8,35 @@ public class WinScreenLoader : MonoBehaviour {
     /// </summary>
     private void Awake()
     {
-        diff = (byte)(GameObject.Find("ObjectAllAlong").GetComponent<VarAllAlong>()).CurrentDifficulty;
-        level = (byte)(GameObject.Find("ObjectAllAlong").GetComponent<VarAllAlong>()).CurrentLevel;
-        moves = (GameObject.Find("ObjectAllAlong").GetComponent<VarAllAlong>()).WinMoves;
+        diff = (byte)GameObject.Find("ObjectAllAlong").GetComponent<VarAllAlong>().CurrentDifficulty;
+        level = (byte)GameObject.Find("ObjectAllAlong").GetComponent<VarAllAlong>().CurrentLevel;
+        moves = GameObject.Find("ObjectAllAlong").GetComponent<VarAllAlong>().WinMoves;
 
-        int m1, m2, m3;
-        // Per difficulty, m1 and m2 are the move limits for three and two stars, and m3 is the
-        // move count at which move_score reaches zero.
-        if (diff == 4) { m1 = 116; m2 = 160; m3 = 205; }
-        else if (diff == 5) { m1 = 270; m2 = 374; m3 = 477; }
-        else { m1 = 34; m2 = 47; m3 = 60; }
+        int threeStarMoves, twoStarMoves, noScoreMoves;
+        // Per difficulty, the move limits for three and two stars, and the move count at which
+        // move_score reaches zero.
+        if (diff == 4) { threeStarMoves = 116; twoStarMoves = 160; noScoreMoves = 205; }
+        else if (diff == 5) { threeStarMoves = 270; twoStarMoves = 374; noScoreMoves = 477; }
+        else { threeStarMoves = 34; twoStarMoves = 47; noScoreMoves = 60; }
 
         // A finished level always earns at least one star.
         star = 1;
-        if (moves <= m1) { star = 3; }
-        else if (moves <= m2) { star = 2; }
+        if (moves <= threeStarMoves) { star = 3; }
+        else if (moves <= twoStarMoves) { star = 2; }
 
         // Example: diff 3, level 2 gives 22.5 + 20 = 42.5, truncated to 42.
         comp_score = (int)(2.5 * diff * diff + level * 10);
         star_score = star * 10;
         // Never negative; 40 moves at difficulty 3 give 60 - 40 = 20.
-        move_score = (m3 - moves) < 0 ? 0 : (m3 - moves);
+        move_score = (noScoreMoves - moves) < 0 ? 0 : (noScoreMoves - moves);
         tot_score = comp_score + star_score + move_score;
 
-        (GameObject.Find("ObjectAllAlong").GetComponent<VarAllAlong>()).scorePts += tot_score;
+        GameObject.Find("ObjectAllAlong").GetComponent<VarAllAlong>().scorePts += tot_score;
 
         // Stars are only raised, never lowered; levels are 1-based and difficulties start at 3.
-        if ((GameObject.Find("ObjectAllAlong").GetComponent<VarAllAlong>()).StarLevel[level - 1].Difficulty[diff - 3] < star) { (GameObject.Find("ObjectAllAlong").GetComponent<VarAllAlong>()).StarLevel[level - 1].Difficulty[diff - 3] = star; }
+        if (GameObject.Find("ObjectAllAlong").GetComponent<VarAllAlong>().StarLevel[level - 1].Difficulty[diff - 3] < star) { GameObject.Find("ObjectAllAlong").GetComponent<VarAllAlong>().StarLevel[level - 1].Difficulty[diff - 3] = star; }
 
-        (GameObject.Find("ObjectAllAlong").GetComponent<VarAllAlong>()).Save();
+        GameObject.Find("ObjectAllAlong").GetComponent<VarAllAlong>().Save();
 
         Camera.main.SendMessage("UploadToDatabase");
     }
