@@ -17,9 +17,9 @@ public class ExitScript : MonoBehaviour
 		// calling Display twice without Hide leaves them 2000 off.
 		for(int i = 0;i < GameObject.Find("Canvas_Exit").transform.childCount;i++)
 		{
-			Vector2 temp = GameObject.Find("Canvas_Exit").transform.GetChild(i).transform.localPosition;
+			Vector2 temp = GameObject.Find("Canvas_Exit").transform.GetChild(i).localPosition;
 			temp.x += 1000f;
-			GameObject.Find("Canvas_Exit").transform.GetChild(i).transform.localPosition = temp;
+			GameObject.Find("Canvas_Exit").transform.GetChild(i).localPosition = temp;
 		}
 		GameObject.Find("AppTrackerAndroid").GetComponent<LeadBolt> ().showad ();
 	}
@@ -28,9 +28,9 @@ public class ExitScript : MonoBehaviour
 	{
 		for(int i = 0;i < GameObject.Find("Canvas_Exit").transform.childCount;i++)
 		{
-			Vector2 temp = GameObject.Find("Canvas_Exit").transform.GetChild(i).transform.localPosition;
+			Vector2 temp = GameObject.Find("Canvas_Exit").transform.GetChild(i).localPosition;
 			temp.x -= 1000f;
-			GameObject.Find("Canvas_Exit").transform.GetChild(i).transform.localPosition = temp;
+			GameObject.Find("Canvas_Exit").transform.GetChild(i).localPosition = temp;
 		}
 	}
 

@@ -22,8 +22,7 @@ public class GoogleAds : MonoBehaviour {
 
 	private void RequestInterstitialAds()
 	{
-		string adUnitID = "YOUR_AD_UNIT_ID";
-		string adUnitId = adUnitID;
+		string adUnitId = "YOUR_AD_UNIT_ID";
 
 		interstitial = new InterstitialAd(adUnitId);
 		AdRequest request = new AdRequest.Builder().Build();

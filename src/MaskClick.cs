@@ -9,7 +9,7 @@ public class MaskClick : MonoBehaviour
 	{
 		// Loads the win screen once this object sits within 5 units of its parent's origin and any
 		// key or touch is held.
-		if(gameObject.transform.localPosition.magnitude - Vector3.zero.magnitude < 5f && Input.anyKey)
+		if(gameObject.transform.localPosition.magnitude < 5f && Input.anyKey)
 		{
 			Application.LoadLevel ("WinScreen");
 		}

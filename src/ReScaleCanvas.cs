@@ -20,9 +20,9 @@ public class ReScaleCanvas : MonoBehaviour
 		myPos.z = 0;
 		
 		this.GetComponent<RectTransform>().localScale = myScale;
-		this.GetComponent<RectTransform>().transform.position = myPos;
+		this.GetComponent<RectTransform>().position = myPos;
 
 		// Half of 480, so the camera shows 480 units top to bottom.
-		Camera.main.GetComponent<Camera>().orthographicSize = 480.0f / 2;
+		Camera.main.orthographicSize = 480.0f / 2;
 	}
 }
